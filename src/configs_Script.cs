@@ -38,12 +38,12 @@ public class configs_Script : MonoBehaviour
 		// The first sniff plays after 25 s, then every 35 s; Door stops it with CancelInvoke.
 		InvokeRepeating("Sniff",25f,35f);
 		( (Component)this.flashlight ).light.intensity = 0.5f;
-		( (Component)this.gameObject ).animation.AddClip(maptoshelf, "maptoshelf");
-		( (Component)this.gameObject ).animation.AddClip(shelftomap, "shelftomap");
-		( (Component)this.gameObject ).animation.AddClip(shelftodoor, "shelftodoor");
-		( (Component)this.gameObject ).animation.AddClip(notReady, "notReady");
-		( (Component)this.gameObject ).animation.AddClip(maptoperk, "maptoperk");
-		( (Component)this.gameObject ).animation.AddClip(perktoshelf, "perktoshelf");
+		( this.gameObject ).animation.AddClip(maptoshelf, "maptoshelf");
+		( this.gameObject ).animation.AddClip(shelftomap, "shelftomap");
+		( this.gameObject ).animation.AddClip(shelftodoor, "shelftodoor");
+		( this.gameObject ).animation.AddClip(notReady, "notReady");
+		( this.gameObject ).animation.AddClip(maptoperk, "maptoperk");
+		( this.gameObject ).animation.AddClip(perktoshelf, "perktoshelf");
 		text.text = "CHOOSE A MAP";
 	}
 	
@@ -287,6 +287,11 @@ public class configs_Script : MonoBehaviour
 				( audio ).clip = buttonClick;
 				( audio ).Play();
 				( audio ).loop = false;
+			}
+
+			if(hit.transform.tag == "touch_door")
+			{
+				( this).StartCoroutine(Door());
 			}
 
 		}
