@@ -30,7 +30,7 @@ public class Perks : MonoBehaviour {
 		}
 	}
 	
-	public IEnumerator Use () {
+	IEnumerator Use () {
 		perkInUse = true;
 		if (perk == "slowMo")
 			Time.timeScale = 0.5f;

@@ -79,13 +79,11 @@ namespace UnityEngine
 		public Transform transform;
 	}
 
+	/// <summary>Nothing is drawn, so a box's place is not kept.</summary>
 	public struct Rect
 	{
-		public float x, y, width, height;
-
 		public Rect(float x, float y, float width, float height)
 		{
-			this.x = x; this.y = y; this.width = width; this.height = height;
 		}
 	}
 }
