@@ -6,7 +6,7 @@ public class LevelOneTests
 	[Fact]
 	public void ThePrototypeLevelShowsLifeAndABulletKillsTheEnemy()
 	{
-		var log = Play.In("level1", "wait 0.1");
+		Play.In("level1", "wait 0.1");
 		Assert.Equal(100, PlayerPrefs.GetInt("playerLife"));
 		Assert.Equal("Player Life: 100\nZombie Life: 0", Play.Text("HUD"));
 		Assert.Equal("Nenhum botao de açao pressionado", Play.Text("actionText"));

@@ -170,7 +170,7 @@ public class RoundTests
 		Play.Do(Play.Fire(2, "bullet", "Player", "zombie_regular(Clone)"));
 		Play.Do("wait 1");
 		Assert.False(Play.Alive("zombie_regular(Clone)"));
-		Play.Do("wait 9", "press perk");
+		Play.Do("wait 9.5", "press perk");
 		Assert.False(Perks.perkInUse);
 		Assert.EndsWith("Perk not available", Play.Text("HUD"));
 	}

@@ -17,7 +17,7 @@ namespace UnityEngine
 		{
 			GameObject source = (GameObject)original;
 			var map = new Dictionary<Object, Object>();
-			foreach (GameObject g in Engine.Tree(source))
+			foreach (GameObject g in Engine.Tree(source).ToList())
 			{
 				var copy = (GameObject)g.MemberwiseClone();
 				map[g] = copy;
