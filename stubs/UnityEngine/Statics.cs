@@ -81,7 +81,6 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float deltaTime { get { return Engine.Frame * timeScale; } }
-		public static float time { get { return (float)Engine.time; } }
 	}
 
 	/// <summary>Waits in scaled time.</summary>
