@@ -119,7 +119,7 @@ public static partial class Host
 			Add<Renderer>(fence);
 			Box(fence, 8, 4, 1, true);
 		}
-		Box(Obj("Limits", 0, 0, 100, "Limits"), 1000, 1000, 1, true);
+		Box(Obj("Limits", 0, 0, 100, "Limits"), 1000, 1000, 10, true);
 		GameObject door = Obj("door", 30);
 		Box(door, 4, 4, 4, true);
 		GameObject leaf = Obj("door_leaf", 30, parent: door);

@@ -108,8 +108,8 @@ public class RoundTests
 	public void BulletsFlyUntilAZombieOrTheLimits()
 	{
 		Round("Easy");
-		Play.Do("wait 0.1", "fire bullet Player Limits", "wait 0.48");
-		Assert.Equal(50, GameObject.Find("bullet(Clone)").transform.position.z, 0);
+		Play.Do("wait 0.1", "fire bullet Player right", "wait 0.48");
+		Assert.Equal(49, GameObject.Find("bullet(Clone)").transform.position.z, 0);
 		Play.Do("wait 0.6");
 		Assert.False(Play.Alive("bullet(Clone)"));
 		Play.Do("fire zombie_fat middle Player", "fire bullet Player zombie", "wait 1");
