@@ -9,6 +9,7 @@ public class aim : MonoBehaviour {
    public AnimationClip anim_Aim;
    public AnimationClip anim_Aiming;
    public GameObject gun;
+   bool aiming;
 
 
 	public virtual void Start () 
@@ -22,15 +23,16 @@ public class aim : MonoBehaviour {
 
 	public virtual void Update () 
 	{
-		// A missing "aimButton" key reads as 1, so aiming runs unless it is saved as 0.
-		if(PlayerPrefs.GetInt("aimButton",1) != 0)
+		// A missing "aimButton" key reads as 1, so aiming runs once unless it is saved as 0.
+		if(PlayerPrefs.GetInt("aimButton",1) != 0 && !aiming)
 		( this).StartCoroutine(Aiming());
 	}
 	
 	public virtual IEnumerator Aiming () 
 	{
+		aiming = true;
 		gun.animation.Play("Aim");
-		yield return new WaitForSeconds((animation.clip.length));
+		yield return new WaitForSeconds((anim_Aim.length));
 		gun.animation.Stop();
         gun.animation.Play("Aiming");
 	}

@@ -34,6 +34,8 @@ public int gunKills;
         quit = PlayerPrefs.GetString("Quit");
         z_Killed = PlayerPrefs.GetInt("KillsPartida");
         Win = PlayerPrefs.GetString("Win");
+        // The fences' shared pool as a percentage, as the round's HUD shows it.
+        wallLife = global::wallLife.life/10;
 		StartCoroutine(Check());
 		print(PlayerPrefs.GetString("Quit"));
 		level = PlayerPrefs.GetInt("LEVEL");

@@ -23,8 +23,8 @@ public bool loop;
 	
     public void Start () {
 	// Runs on every menu load, which resets the restart budget that reloadLevel counts with
-	// bug_Counter.
-	PlayerPrefs.SetInt("ShaderPref", 1);
+	// bug_Counter. The first-time shader choice is kept; with none saved, Diffuse.
+	PlayerPrefs.SetInt("ShaderPref", PlayerPrefs.GetInt("ShaderPref", 1));
 	PlayerPrefs.SetInt("bug_Counter", 0);	
 	float startingPoint = transform.position.x;
 	z_Killed = PlayerPrefs.GetInt("z_Killed");

@@ -24,6 +24,7 @@ public class wallLife : MonoBehaviour {
 			Object.Instantiate((Object)fence_destroyed, ((Component)this).gameObject.transform.position, ((Component)this).gameObject.transform.rotation); //вместо ограды показывем разобраную ограду
 			life = 1000; //заполняем жизни заново
 			((Component)((Component)this).gameObject.transform).renderer.enabled = false; //убираем обычную ограду
+			((Component)this).gameObject.SetActive(false); // the wrecked fence takes no more hits
 		}
 	}
 	

@@ -27,8 +27,8 @@ public class zombieLife_fat : MonoBehaviour {
 	public bool perkInUse;
 	
 	public void Update () {
-		// The shot counter is reread every frame so that the increment on a hit builds on the
-		// stored total.
+		// The shot counter is reread every frame; a hit adds to the stored total itself, so hits in
+		// one frame all count.
 		r_shots = PlayerPrefs.GetInt("r_shots");
 		
 		perkInUse = Perks.perkInUse;
@@ -90,7 +90,7 @@ public class zombieLife_fat : MonoBehaviour {
 				if(PERK == "extraDamage" && perkInUse == isTrue) 
 					life -= 50;
 
-				PlayerPrefs.SetInt("r_shots", r_shots +1);
+				PlayerPrefs.SetInt("r_shots", PlayerPrefs.GetInt("r_shots") +1);
 		}
 	}
 	

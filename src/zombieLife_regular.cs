@@ -91,7 +91,7 @@ public class zombieLife_regular : MonoBehaviour {
 				if(PERK == "extraDamage" && perkInUse == isTrue) 
 					life -= 50;
 
-				PlayerPrefs.SetInt("r_shots", r_shots +1);
+				PlayerPrefs.SetInt("r_shots", PlayerPrefs.GetInt("r_shots") +1);
 		}
 	}
 	

@@ -74,7 +74,7 @@ public class zombiefatLife_Boss : MonoBehaviour {
 		
 		if(other.tag == "bala"){
 				
-				if((object)PERK != (object)"instaKill")
+				if(!(PERK == "instaKill" && perkInUse == isTrue))
 					life -= 25;
 			
 				// Here instaKill only takes 100 per hit instead of setting life to zero, so it
@@ -86,7 +86,7 @@ public class zombiefatLife_Boss : MonoBehaviour {
 				if(PERK == "extraDamage" && perkInUse == isTrue) 
 					life -= 50;
 
-				PlayerPrefs.SetInt("r_shots", r_shots +1);
+				PlayerPrefs.SetInt("r_shots", PlayerPrefs.GetInt("r_shots") +1);
 		}
 	}
 	

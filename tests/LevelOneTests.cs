@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -27,6 +28,7 @@ public class LevelOneTests
 		var log = Play.Do("wait 1.1");
 		Assert.Equal(aims ? 0 : -1, log.At("animation gun: Aim"), 1);
 		Assert.Equal(aims ? 1 : -1, log.At("animation gun: Aiming"), 1);
+		Assert.Equal(aims ? 1 : 0, log.Count(l => l.EndsWith("animation gun: Aim")));
 	}
 
 	[Fact]

@@ -11,6 +11,8 @@ public class MenuTests
 		Assert.True(log.Has("text choice: By default, zombies are self-illuminated"));
 		Assert.Equal(0, PlayerPrefs.GetInt("ShaderPref", -1));
 		Assert.True(log.Has("scene configs"));
+		Play.Do("load Main Menu", "wait 0.1");
+		Assert.Equal(0, PlayerPrefs.GetInt("ShaderPref"));
 		Play.In("firstTime", "click diffuse");
 		Assert.Equal(1, PlayerPrefs.GetInt("ShaderPref"));
 	}
@@ -119,12 +121,14 @@ public class MenuTests
 	}
 
 	[Theory]
-	[InlineData("True", 3, 20, "YOU KILLED 3 ZOMBIES!\n\nKills left to level up: 30")]
-	[InlineData("True", 0, 19, "YOU KILLED NO ZOMBIES\n\nKills left to level up: 1")]
-	[InlineData("False", 3, 4000, "YOU KILLED 3 ZOMBIES WITH A PERFOMANCE OF 0%!\n\nKills left to level up: 0")]
-	public void ResultsMessageFollowsHowTheRoundEnded(string quit, int kills, int total, string text)
+	[InlineData("True", 3, 20, 1000, "YOU KILLED 3 ZOMBIES!\n\nKills left to level up: 30")]
+	[InlineData("True", 0, 19, 1000, "YOU KILLED NO ZOMBIES\n\nKills left to level up: 1")]
+	[InlineData("False", 3, 4000, 975, "YOU KILLED 3 ZOMBIES WITH A PERFOMANCE OF 97%!\n\nKills left to level up: 0")]
+	[InlineData("False", 3, 4000, 1000, "YOU KILLED 3 WITH A FLAWLESS PERFOMANCE!\n\nKills left to level up: 0")]
+	public void ResultsMessageFollowsHowTheRoundEnded(string quit, int kills, int total, int fenceLife, string text)
 	{
 		Host.Start("died");
+		wallLife.life = fenceLife;
 		PlayerPrefs.SetString("Win", "True");
 		PlayerPrefs.SetString("Quit", quit);
 		PlayerPrefs.SetInt("KillsPartida", kills);

@@ -74,7 +74,7 @@ public class RoundTests
 	[InlineData("zombie_fat", "Medium", "", 6)]
 	[InlineData("zombie_strong", "Easy", "", 6)]
 	[InlineData("zombiefat_Boss", "Medium", "", 24)]
-	[InlineData("zombiefat_Boss", "Easy", "instaKill", 4)]
+	[InlineData("zombiefat_Boss", "Easy", "instaKill", 5)]
 	public void EachKindHasItsHealth(string kind, string difficulty, string perk, int hits)
 	{
 		Round(difficulty, perk: perk);
@@ -140,9 +140,9 @@ public class RoundTests
 	public void AnEmptyPoolWrecksTheFenceAndRefills()
 	{
 		Round("Easy");
-		Play.Do(Play.Fire(100, "enemyProjectile_Boss", "left", "fence_left"));
+		Play.Do(Play.Fire(105, "enemyProjectile_Boss", "left", "fence_left"));
 		Play.Do("wait 3.2");
-		Assert.False(GameObject.Find("fence_left").renderer.enabled);
+		Assert.False(Play.Alive("fence_left"));
 		Assert.True(GameObject.Find("fence_right").renderer.enabled);
 		Assert.Equal(new Vector3(-10, 0, 10).ToString(), GameObject.Find("fence_destroyed(Clone)").transform.position.ToString());
 		Assert.Equal(1000, wallLife.life);
