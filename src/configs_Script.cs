@@ -37,7 +37,7 @@ public class configs_Script : MonoBehaviour
 		(audio).volume = 0.25f;
 		// The first sniff plays after 25 s, then every 35 s; Door stops it with CancelInvoke.
 		InvokeRepeating("Sniff",25f,35f);
-		( (Component)this.flashlight ).light.intensity = 0.5f;
+		flashlight.intensity = 0.5f;
 		( this.gameObject ).animation.AddClip(maptoshelf, "maptoshelf");
 		( this.gameObject ).animation.AddClip(shelftomap, "shelftomap");
 		( this.gameObject ).animation.AddClip(shelftodoor, "shelftodoor");

@@ -35,6 +35,6 @@ public class destroyCorpses : MonoBehaviour
 	{
 		bool t = true;
 		if(moveDown == t)
-			( (Component)this ).transform.position = (( (Component)this ).transform.position + Vector3.down * 0.5f * Time.deltaTime);
+			transform.position = transform.position + Vector3.down * 0.5f * Time.deltaTime;
 	}
 }

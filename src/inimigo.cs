@@ -15,7 +15,7 @@ public GameObject posicao_inimigo;
 		// Destroy takes effect at the end of the frame, so the dead body below still spawns at
 		// posicao_inimigo's position and rotation.
 		Destroy(this.gameObject);
-        GameObject clone = (GameObject)Instantiate(inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
+        Instantiate(inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
 		StartCoroutine (cloneMorto());
 		}
 	

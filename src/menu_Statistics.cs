@@ -26,7 +26,6 @@ public bool loop;
 	// bug_Counter. The first-time shader choice is kept; with none saved, Diffuse.
 	PlayerPrefs.SetInt("ShaderPref", PlayerPrefs.GetInt("ShaderPref", 1));
 	PlayerPrefs.SetInt("bug_Counter", 0);	
-	float startingPoint = transform.position.x;
 	z_Killed = PlayerPrefs.GetInt("z_Killed");
 	shots = PlayerPrefs.GetInt("shots");
 	r_shots = PlayerPrefs.GetInt("r_shots");

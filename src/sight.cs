@@ -29,7 +29,7 @@ public object Weapon;
 		PlayerPrefs.SetInt("walkSpeed", 0);
 		
 		// Read once at Start, so a later change of "Weapon" isn't seen.
-		Weapon = (  (string)PlayerPrefs.GetString("Weapon") );
+		Weapon = PlayerPrefs.GetString("Weapon");
 		print (Weapon);
 }
 	

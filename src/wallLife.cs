@@ -12,7 +12,7 @@ public class wallLife : MonoBehaviour {
 	public static int life = 1000; 
 
 	public virtual void Start() {
-		((Component)((Component)this).gameObject.transform).renderer.enabled = true; //отображаем обычн текстуру ограды
+		renderer.enabled = true; //отображаем обычн текстуру ограды
 		life = 1000;    //заполняем жизни ограды
 	}
 	
@@ -21,17 +21,17 @@ public class wallLife : MonoBehaviour {
 		// The first fence to run Update after the pool empties is wrecked; its refill stops the
 		// others.
 		if (life <= 0) { //если жизни кончились
-			Object.Instantiate((Object)fence_destroyed, ((Component)this).gameObject.transform.position, ((Component)this).gameObject.transform.rotation); //вместо ограды показывем разобраную ограду
+			Object.Instantiate(fence_destroyed, transform.position, transform.rotation); //вместо ограды показывем разобраную ограду
 			life = 1000; //заполняем жизни заново
-			((Component)((Component)this).gameObject.transform).renderer.enabled = false; //убираем обычную ограду
-			((Component)this).gameObject.SetActive(false); // the wrecked fence takes no more hits
+			renderer.enabled = false; //убираем обычную ограду
+			gameObject.SetActive(false); // the wrecked fence takes no more hits
 		}
 	}
 	
 	public virtual void OnTriggerEnter(Collider other) { //если сталкиваются
 		// The cast truncates, so each hit costs 3: 1000 becomes 997.5, stored as 997.
-		if (((Component)other).tag == "enemyProjectile" && life > 0) life = (int)(life - 2.5f); // и тег "снаряд с вражеского танка", уменьшаем жизни ограды на 2.5 с отбрасыванием дробной части
-		if (((Component)other).tag == "enemyProjectile_Boss" && life > 0) life -= 10;
+		if (other.tag == "enemyProjectile" && life > 0) life = (int)(life - 2.5f); // и тег "снаряд с вражеского танка", уменьшаем жизни ограды на 2.5 с отбрасыванием дробной части
+		if (other.tag == "enemyProjectile_Boss" && life > 0) life -= 10;
    	
 	}
 	

@@ -37,7 +37,7 @@ public class zombieLife_fat : MonoBehaviour {
 		// zombieToDestroy is removed.
 		if(life <= 0){
 			
-			GameObject e = (GameObject) Instantiate(inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
+			Instantiate(inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
 			
 			cloneMorto();	
 		}

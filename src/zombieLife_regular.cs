@@ -34,7 +34,7 @@ public class zombieLife_regular : MonoBehaviour {
 		// Life at or below zero spawns the corpse, raises the score and destroys zombieToDestroy.
 		if(life <= 0){
 			
-			GameObject e = (GameObject) Instantiate(inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
+			Instantiate(inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
 			
 			cloneMorto();	
 		}

@@ -33,7 +33,7 @@ public class zombieLife_strong : MonoBehaviour {
 		
 		if(life <= 0){
 			
-			GameObject e = (GameObject) Instantiate(inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
+			Instantiate(inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
 			
 			cloneMorto();	
 		}

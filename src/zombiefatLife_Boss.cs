@@ -33,7 +33,7 @@ public class zombiefatLife_Boss : MonoBehaviour {
 		
 		if(life <= 0){
 			
-			GameObject e = (GameObject) Instantiate(inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
+			Instantiate(inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
 			
 			cloneMorto();	
 		}
