@@ -25,14 +25,14 @@ public class aim : MonoBehaviour {
 	{
 		// A missing "aimButton" key reads as 1, so aiming runs once unless it is saved as 0.
 		if(PlayerPrefs.GetInt("aimButton",1) != 0 && !aiming)
-		( this).StartCoroutine(Aiming());
+		StartCoroutine(Aiming());
 	}
 	
 	public virtual IEnumerator Aiming () 
 	{
 		aiming = true;
 		gun.animation.Play("Aim");
-		yield return new WaitForSeconds((anim_Aim.length));
+		yield return new WaitForSeconds(anim_Aim.length);
 		gun.animation.Stop();
         gun.animation.Play("Aiming");
 	}

@@ -21,7 +21,7 @@ public class async : MonoBehaviour
 
         if (PlayerPrefs.GetString("MAP") == "Bridge")
         {
-            (this).StartCoroutine(Loading());
+            StartCoroutine(Loading());
             bz = Application.LoadLevelAsync("bridge");
             yield return bz;
             Debug.Log("Loading complete");
@@ -29,7 +29,7 @@ public class async : MonoBehaviour
 
         if (PlayerPrefs.GetString("MAP") == "City")
         {
-            (this).StartCoroutine(Loading());
+            StartCoroutine(Loading());
             // "City" loads the scene named "PROJECT".
             bz = Application.LoadLevelAsync("PROJECT");
             yield return bz;
@@ -38,7 +38,7 @@ public class async : MonoBehaviour
 
         if (PlayerPrefs.GetString("MAP") == "House")
         {
-            (this).StartCoroutine(Loading());
+            StartCoroutine(Loading());
             bz = Application.LoadLevelAsync("house");
             yield return bz;
             Debug.Log("Loading complete");

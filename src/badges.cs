@@ -107,9 +107,9 @@ public class badges : MonoBehaviour
 		// A click on "Main Menu" plays the click sound, activates mainMenu and deactivates ce.
 		if (Physics.Raycast(ray, out hit) && hit.transform.tag == "Main Menu")
 		{
-			( audio ).clip = buttonClick;
-			( audio ).Play();
-			( audio ).loop = false;
+			audio.clip = buttonClick;
+			audio.Play();
+			audio.loop = false;
 			mainMenu.SetActive(true);
 			ce.SetActive(false);
 			

@@ -17,7 +17,7 @@ public class bulletmove_02 : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		( this.rigidbody ).velocity = (transform.forward * 100);
+		rigidbody.velocity = transform.forward * 100;
 	}
 
 	public virtual void OnTriggerEnter( Collider other  )
@@ -25,13 +25,13 @@ public class bulletmove_02 : MonoBehaviour
 		// Both tags destroy the bullet; only a zombie hit leaves blood at its position.
 		if(other.tag == "Limits")
 		{
-		Destroy((this.gameObject));
+		Destroy(gameObject);
 		}
 
 		if(other.tag == "zombie")
 		{
-		Instantiate((blood),(this.gameObject.transform.position),(this.gameObject.transform.rotation));
-		Destroy((this.gameObject));
+		Instantiate(blood, transform.position, transform.rotation);
+		Destroy(gameObject);
 		}
 	}
 }

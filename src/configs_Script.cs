@@ -34,24 +34,24 @@ public class configs_Script : MonoBehaviour
 		level = PlayerPrefs.GetInt("LEVEL");
 		levelText.text = "CURRENT LEVEL " + level;
 		
-		(audio).volume = 0.25f;
+		audio.volume = 0.25f;
 		// The first sniff plays after 25 s, then every 35 s; Door stops it with CancelInvoke.
 		InvokeRepeating("Sniff",25f,35f);
 		flashlight.intensity = 0.5f;
-		( this.gameObject ).animation.AddClip(maptoshelf, "maptoshelf");
-		( this.gameObject ).animation.AddClip(shelftomap, "shelftomap");
-		( this.gameObject ).animation.AddClip(shelftodoor, "shelftodoor");
-		( this.gameObject ).animation.AddClip(notReady, "notReady");
-		( this.gameObject ).animation.AddClip(maptoperk, "maptoperk");
-		( this.gameObject ).animation.AddClip(perktoshelf, "perktoshelf");
+		animation.AddClip(maptoshelf, "maptoshelf");
+		animation.AddClip(shelftomap, "shelftomap");
+		animation.AddClip(shelftodoor, "shelftodoor");
+		animation.AddClip(notReady, "notReady");
+		animation.AddClip(maptoperk, "maptoperk");
+		animation.AddClip(perktoshelf, "perktoshelf");
 		text.text = "CHOOSE A MAP";
 	}
 	
 	public virtual void Sniff () 
 	{
-		(audio).clip = sniffing;
-		(audio).Play();
-		( audio ).loop = false;
+		audio.clip = sniffing;
+		audio.Play();
+		audio.loop = false;
 	}
 	
 	public virtual void Update () 
@@ -66,15 +66,15 @@ public class configs_Script : MonoBehaviour
 		{
 			if(hit.transform.tag == "touch_map1")
 			{
-				( animation ).Play("maptoperk");
+				animation.Play("maptoperk");
 				text.text = "PERK";
 				// Every map pick saves the difficulty as "Easy".
 				PlayerPrefs.SetString("Difficulty","Easy");
 				PlayerPrefs.SetString("MAP","City");
 				print(PlayerPrefs.GetString("MAP"));
-				( audio ).clip = buttonClick;
-				( audio ).Play();
-				( audio ).loop = false;
+				audio.clip = buttonClick;
+				audio.Play();
+				audio.loop = false;
 													
 			}
 
@@ -84,21 +84,21 @@ public class configs_Script : MonoBehaviour
 				// more. A locked choice plays the error sound and leaves the menu where it is.
 				if(level > 4)
 				{
-					( animation ).Play("maptoperk");
+					animation.Play("maptoperk");
 					text.text = "PERK";
 					PlayerPrefs.SetString("Difficulty","Easy");
 					PlayerPrefs.SetString("MAP","Bridge");
 					print(PlayerPrefs.GetString("MAP"));
-					( audio ).clip = buttonClick;
-					( audio ).Play();
-					( audio ).loop = false;
+					audio.clip = buttonClick;
+					audio.Play();
+					audio.loop = false;
 				}
 				
 				else
 				{
-					(audio).clip = error;
-					(audio).Play();
-					(audio).loop = false;
+					audio.clip = error;
+					audio.Play();
+					audio.loop = false;
 				}
 			}
 
@@ -106,33 +106,33 @@ public class configs_Script : MonoBehaviour
 			{
 				if(level > 9)
 				{
-					( animation ).Play("maptoperk");
+					animation.Play("maptoperk");
 					text.text = "PERK";
 					PlayerPrefs.SetString("Difficulty","Easy");
 					PlayerPrefs.SetString("MAP","House");
 					print(PlayerPrefs.GetString("MAP"));
-					( audio ).clip = buttonClick;
-					( audio ).Play();
-					( audio ).loop = false;
+					audio.clip = buttonClick;
+					audio.Play();
+					audio.loop = false;
 				}
 				
 				else
 				{
-					(audio).clip = error;
-					(audio).Play();
-					(audio).loop = false;
+					audio.clip = error;
+					audio.Play();
+					audio.loop = false;
 				}
 			}
 
 			if(hit.transform.tag == "slowMo")
 			{
-				( animation ).Play("perktoshelf");
+				animation.Play("perktoshelf");
 				text.text = "WEAPON";
 				PlayerPrefs.SetString("Perk","slowMo");
 				print(PlayerPrefs.GetString("Perk"));
-				( audio ).clip = buttonClick;
-				( audio ).Play();
-				( audio ).loop = false;
+				audio.clip = buttonClick;
+				audio.Play();
+				audio.loop = false;
 			}
 
 			if(hit.transform.tag == "extraDamage")
@@ -140,20 +140,20 @@ public class configs_Script : MonoBehaviour
 				// extraDamage needs level 5, unlimitedAmmo 10 and instaKill 15.
 				if(level > 4)
 				{
-					( animation ).Play("perktoshelf");
+					animation.Play("perktoshelf");
 					text.text = "WEAPON";
 					PlayerPrefs.SetString("Perk","extraDamage");
 					print(PlayerPrefs.GetString("Perk"));
-					( audio ).clip = buttonClick;
-					( audio ).Play();
-					( audio ).loop = false;
+					audio.clip = buttonClick;
+					audio.Play();
+					audio.loop = false;
 				}
 				
 				else
 				{
-					(audio).clip = error;
-					(audio).Play();
-					(audio).loop = false;
+					audio.clip = error;
+					audio.Play();
+					audio.loop = false;
 				}
 			}
 
@@ -161,20 +161,20 @@ public class configs_Script : MonoBehaviour
 			{
 				if(level > 9)
 				{
-					( animation ).Play("perktoshelf");
+					animation.Play("perktoshelf");
 					text.text = "WEAPON";
 					PlayerPrefs.SetString("Perk","unlimitedAmmo");
 					print(PlayerPrefs.GetString("Perk"));
-					( audio ).clip = buttonClick;
-					( audio ).Play();
-					( audio ).loop = false;
+					audio.clip = buttonClick;
+					audio.Play();
+					audio.loop = false;
 				}
 				
 				else
 				{
-					(audio).clip = error;
-					(audio).Play();
-					(audio).loop = false;
+					audio.clip = error;
+					audio.Play();
+					audio.loop = false;
 				}
 			}
 
@@ -182,60 +182,60 @@ public class configs_Script : MonoBehaviour
 			{
 				if(level > 14)
 				{
-					( animation ).Play("perktoshelf");
+					animation.Play("perktoshelf");
 					text.text = "WEAPON";
 					PlayerPrefs.SetString("Perk","instaKill");
 					print(PlayerPrefs.GetString("Perk"));
-					( audio ).clip = buttonClick;
-					( audio ).Play();
-					( audio ).loop = false;
+					audio.clip = buttonClick;
+					audio.Play();
+					audio.loop = false;
 				}
 				
 				else
 				{
-					(audio).clip = error;
-					(audio).Play();
-					(audio).loop = false;
+					audio.clip = error;
+					audio.Play();
+					audio.loop = false;
 				}
 			}
 
 			if(hit.transform.tag == "touch_backToMap")
 			{
-				( animation ).Play("shelftomap");
+				animation.Play("shelftomap");
 				text.text = "CHOOSE A MAP";
-				( audio ).clip = buttonClick;
-				( audio ).Play();
-				( audio ).loop = false;
+				audio.clip = buttonClick;
+				audio.Play();
+				audio.loop = false;
 			}
 
 			// M9 is always open; AK47 needs level 4, MP5 8 and M16 12.
 			if(hit.transform.tag == "touch_m9")
 			{
-				( animation ).Play("shelftodoor");
+				animation.Play("shelftodoor");
 				PlayerPrefs.SetString("Weapon","M9");
 				text.text = "DIFFICULTY";
-				( audio ).clip = buttonClick;
-				( audio ).Play();
-				( audio ).loop = false;
+				audio.clip = buttonClick;
+				audio.Play();
+				audio.loop = false;
 			}
 
 			if(hit.transform.tag == "touch_ak47")
 			{
 				if(level > 3)
 				{
-					( animation ).Play("shelftodoor");
+					animation.Play("shelftodoor");
 					PlayerPrefs.SetString("Weapon","AK47");
 					text.text = "DIFFICULTY";
-					( audio ).clip = buttonClick;
-					( audio ).Play();
-					( audio ).loop = false;
+					audio.clip = buttonClick;
+					audio.Play();
+					audio.loop = false;
 				}
 				
 				else
 				{
-					(audio).clip = error;
-					(audio).Play();
-					(audio).loop = false;
+					audio.clip = error;
+					audio.Play();
+					audio.loop = false;
 				}
 			}
 
@@ -243,19 +243,19 @@ public class configs_Script : MonoBehaviour
 			{
 				if(level > 7)
 				{
-					( animation ).Play("shelftodoor");
+					animation.Play("shelftodoor");
 					PlayerPrefs.SetString("Weapon","MP5");
 					text.text = "DIFFICULTY";
-					( audio ).clip = buttonClick;
-					( audio ).Play();
-					( audio ).loop = false;
+					audio.clip = buttonClick;
+					audio.Play();
+					audio.loop = false;
 				}
 				
 				else
 				{
-					(audio).clip = error;
-					(audio).Play();
-					(audio).loop = false;
+					audio.clip = error;
+					audio.Play();
+					audio.loop = false;
 				}
 			}
 
@@ -263,35 +263,35 @@ public class configs_Script : MonoBehaviour
 			{
 				if(level > 11)
 				{
-					( animation ).Play("shelftodoor");
+					animation.Play("shelftodoor");
 					PlayerPrefs.SetString("Weapon","M16");
 					text.text = "DIFFICULTY";
-					( audio ).clip = buttonClick;
-					( audio ).Play();
-					( audio ).loop = false;
+					audio.clip = buttonClick;
+					audio.Play();
+					audio.loop = false;
 				}
 				
 				else
 				{
-					(audio).clip = error;
-					(audio).Play();
-					(audio).loop = false;
+					audio.clip = error;
+					audio.Play();
+					audio.loop = false;
 				}
 			}
 
 			// notReady turns the heading back to map choice.
 			if(hit.transform.tag == "touch_notReady")
 			{
-				( animation ).Play("notReady");
+				animation.Play("notReady");
 				text.text = "CHOOSE A MAP";
-				( audio ).clip = buttonClick;
-				( audio ).Play();
-				( audio ).loop = false;
+				audio.clip = buttonClick;
+				audio.Play();
+				audio.loop = false;
 			}
 
 			if(hit.transform.tag == "touch_door")
 			{
-				( this).StartCoroutine(Door());
+				StartCoroutine(Door());
 			}
 
 		}
@@ -301,9 +301,9 @@ public class configs_Script : MonoBehaviour
 	{
 		// Stops the repeating Sniff so it cannot play over the door sound.
 		this.CancelInvoke();
-		(audio).volume = 1f;
-		(audio).clip = doorOpen;
-		(audio).Play();
+		audio.volume = 1f;
+		audio.clip = doorOpen;
+		audio.Play();
 		audio.loop = false;
 		// One second lets the door sound play before the scene switch.
 		yield return new WaitForSeconds(1);

@@ -16,7 +16,7 @@ public class destroyCorpses : MonoBehaviour
 		z_Killed = PlayerPrefs.GetInt("z_Killed");
 		PlayerPrefs.SetInt("z_Killed", z_Killed + 1);
 		Perks.Score += 1;
-		( this).StartCoroutine(Died());
+		StartCoroutine(Died());
 	}
 	
 	/// <summary>
@@ -28,7 +28,7 @@ public class destroyCorpses : MonoBehaviour
 		yield return new WaitForSeconds(4);
 		moveDown = true;
 		yield return new WaitForSeconds(4);
-		Destroy((this.gameObject));
+		Destroy(gameObject);
 	}
 	
 	public virtual void Update () 
