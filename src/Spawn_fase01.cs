@@ -115,7 +115,6 @@ public class Spawn_fase01 : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
 		perkInUse = Perks.perkInUse;
 		// Integer division turns the perk score into whole uses. For example, 44 gives 2 (44 /
 		// 15), and anything under 15 gives 0.
@@ -139,7 +138,7 @@ public class Spawn_fase01 : MonoBehaviour
 		}
 		// The HUD and kill count update only after a spawn coroutine has set hasStarted. Until
 		// then the countdown text from Starting stays visible.
-		if (hasStarted == flag)
+		if (hasStarted)
 		{
 			// For waves below 20 this shows the normal HUD. Wave 20 gets the max-level line
 			// instead, and the two checks never both apply.

@@ -15,9 +15,8 @@ public class boxTest : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool t = true;
 		// Clicks count only while something is inside this object's trigger.
-		if (boxTocou  == t  &&  Input.GetMouseButtonDown(0) )
+		if (boxTocou && Input.GetMouseButtonDown(0))
 		{
 		RaycastHit hit= new RaycastHit();
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);

@@ -25,10 +25,9 @@ public class colliderAction : MonoBehaviour
 	}
 	public virtual void  Update () 
 	{
-		bool t = true;
 		// A press counts only while the player is inside the trigger, the same flag that shows the
 		// prompt.
-		if (drawGUI == t && CFInput.GetButtonDown("action") )
+		if (drawGUI && CFInput.GetButtonDown("action"))
 		{
 			ChangeDoorState();
 		}
@@ -52,8 +51,7 @@ public class colliderAction : MonoBehaviour
 	
 	public virtual void  OnGUI () 
 	{
-		bool t = true;
-		if (drawGUI == t)
+		if (drawGUI)
 		{
 			GUI.Box(new Rect(Screen.width * 0.5f - 51,200,150,22), "Press ACTION button");
 		}
@@ -64,8 +62,7 @@ public class colliderAction : MonoBehaviour
 	/// </summary>
 	public virtual void  ChangeDoorState () 
 	{
-		bool t = true;
-		if (doorIsClosed == t)
+		if (doorIsClosed)
 		{
 			door.animation.Play("Open");
 			print("Door is now open");

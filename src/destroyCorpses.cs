@@ -33,8 +33,7 @@ public class destroyCorpses : MonoBehaviour
 	
 	public virtual void Update () 
 	{
-		bool t = true;
-		if(moveDown == t)
+		if(moveDown)
 			transform.position = transform.position + Vector3.down * 0.5f * Time.deltaTime;
 	}
 }

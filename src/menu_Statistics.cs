@@ -73,13 +73,12 @@ public bool loop;
 	// Update is called once per frame
     public void Update () {
 		
-		bool started = true;
 		// Moves 1/15 unit per second in world space. Each text change snaps the object back to its
 		// start.
 		transform.Translate(Vector3.left * Time.deltaTime/15, Space.World);
 		
 		// Infos sets loop at its end, so the cycle restarts about every 116 s (1 + 25 + 45 + 45).
-		if (loop == started){
+		if (loop){
 			loop = false;
 			StartCoroutine(Infos());
 		}

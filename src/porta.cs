@@ -17,11 +17,9 @@ public class porta : MonoBehaviour {
 	// Update is called once per frame
 	    public void Update () {
 		
-		bool ativado = true;
-		
 		// Opens only after the player has entered the trigger, and only once, because porta_aberta
 		// blocks replays.
-		if (porta_tocou == ativado && porta_aberta == false){
+		if (porta_tocou && porta_aberta == false){
 			
 			if (Input.GetMouseButtonDown(0)){
            RaycastHit hit;

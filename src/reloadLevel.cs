@@ -17,11 +17,9 @@ public class reloadLevel : MonoBehaviour {
 	
     public void Update () {
 		
-		bool goBack = true;
-		
-		if (backToMenu == goBack)
+		if (backToMenu)
 		text.text = "Please, report this problem. Going back to menu. ";
-		if (restartLevel == goBack)
+		if (restartLevel)
 		text.text = "A bug has been detected. Restarting level.";
 		
 		

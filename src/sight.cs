@@ -36,8 +36,6 @@ public object Weapon;
 	// Update is called once per frame
 	    public void Update () {
 	
-		bool positive = true;
-		
 		// isAiming changes only after the 0.3 s animation, so a second press during it starts
 		// another coroutine.
 		if (isAiming == false)
@@ -51,12 +49,12 @@ public object Weapon;
 		else if (CFInput.GetButtonDown("sight"))
 			StartCoroutine (offAiming());
 		
-		if (isAiming == positive)
+		if (isAiming)
 			PlayerPrefs.SetInt("walkSpeed", 1);
 		else
 			PlayerPrefs.SetInt("walkSpeed", 0);
 		
-		if (isReloading == positive && isAiming == positive){
+		if (isReloading && isAiming){
 			StartCoroutine (offAiming());
 			isReloading = false;
 			}

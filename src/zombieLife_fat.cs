@@ -76,18 +76,16 @@ public class zombieLife_fat : MonoBehaviour {
 	
 	public void OnTriggerEnter(Collider other) {
 		
-		bool isTrue=true;
-		
 		if(other.tag == "bala"){
 				
 				if((object)PERK != (object)"instaKill")
 					life -= 25;
 			
-				if(PERK == "instaKill" && perkInUse == isTrue)
+				if(PERK == "instaKill" && perkInUse)
 					life = 0;
 			
 				// With extraDamage active this adds to the base 25, so each bullet costs 75.
-				if(PERK == "extraDamage" && perkInUse == isTrue) 
+				if(PERK == "extraDamage" && perkInUse) 
 					life -= 50;
 
 				PlayerPrefs.SetInt("r_shots", PlayerPrefs.GetInt("r_shots") +1);

@@ -74,8 +74,6 @@ public class zombieLife_regular : MonoBehaviour {
 	
 	public void OnTriggerEnter(Collider other) {
 		
-		bool isTrue=true;
-		
 		if(other.tag == "bala"){
 				
 				if((object)PERK != (object)"instaKill")
@@ -83,12 +81,12 @@ public class zombieLife_regular : MonoBehaviour {
 			
 				// With the perk active, instaKill sets life to zero, so the next Update handles
 				// the death.
-				if(PERK == "instaKill" && perkInUse == isTrue)
+				if(PERK == "instaKill" && perkInUse)
 					life = 0;
 			
 				// extraDamage stacks on the base 25 for 75 per bullet, so Easy's 100 health falls
 				// in two hits.
-				if(PERK == "extraDamage" && perkInUse == isTrue) 
+				if(PERK == "extraDamage" && perkInUse) 
 					life -= 50;
 
 				PlayerPrefs.SetInt("r_shots", PlayerPrefs.GetInt("r_shots") +1);

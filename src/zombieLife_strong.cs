@@ -74,18 +74,16 @@ public class zombieLife_strong : MonoBehaviour {
 	
 	public void OnTriggerEnter(Collider other) {
 		
-		bool isTrue=true;
-		
 		if(other.tag == "bala"){
 				
 				if((object)PERK != (object)"instaKill")
 					life -= 25;
 			
-				if(PERK == "instaKill" && perkInUse == isTrue)
+				if(PERK == "instaKill" && perkInUse)
 					life = 0;
 			
 				// With extraDamage active each bullet costs 75, so 150 health takes two hits.
-				if(PERK == "extraDamage" && perkInUse == isTrue) 
+				if(PERK == "extraDamage" && perkInUse) 
 					life -= 50;
 
 				PlayerPrefs.SetInt("r_shots", PlayerPrefs.GetInt("r_shots") +1);

@@ -70,20 +70,18 @@ public class zombiefatLife_Boss : MonoBehaviour {
 	
 	public void OnTriggerEnter(Collider other) {
 		
-		bool isTrue=true;
-		
 		if(other.tag == "bala"){
 				
-				if(!(PERK == "instaKill" && perkInUse == isTrue))
+				if(!(PERK == "instaKill" && perkInUse))
 					life -= 25;
 			
 				// Here instaKill only takes 100 per hit instead of setting life to zero, so it
 				// cannot end the boss fight in one shot.
-				if(PERK == "instaKill" && perkInUse == isTrue)
+				if(PERK == "instaKill" && perkInUse)
 					life -= 100;
 			
 				// At 75 per bullet with extraDamage, Easy's 500 health needs seven hits.
-				if(PERK == "extraDamage" && perkInUse == isTrue) 
+				if(PERK == "extraDamage" && perkInUse) 
 					life -= 50;
 
 				PlayerPrefs.SetInt("r_shots", PlayerPrefs.GetInt("r_shots") +1);
