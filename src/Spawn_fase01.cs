@@ -119,7 +119,7 @@ public class Spawn_fase01 : MonoBehaviour
 		// Integer division turns the perk score into whole uses. For example, 44 gives 2 (44 /
 		// 15), and anything under 15 gives 0.
 		score = Perks.Score / 15;
-		if ((object)perk != (object)"slowMo")
+		if (perk != "slowMo")
 		{
 			if (score > 0)
 			{
