@@ -129,35 +129,35 @@ public int gunKills;
  /// </summary>
  public void killsRemaining(){
 	if (level == 1)
-	remaining = 20 - (totalKills);
+	remaining = 20 - totalKills;
 	if (level == 2)
-	remaining = 50 - (totalKills);
+	remaining = 50 - totalKills;
 	if (level == 3)
-	remaining = 100 - (totalKills);
+	remaining = 100 - totalKills;
 	if (level == 4)
-	remaining = 200 - (totalKills);
+	remaining = 200 - totalKills;
 	if (level == 5)
-	remaining = 300 - (totalKills);
+	remaining = 300 - totalKills;
 	if (level == 6)
-	remaining = 450 - (totalKills);
+	remaining = 450 - totalKills;
 	if (level == 7)
-	remaining = 600 - (totalKills);
+	remaining = 600 - totalKills;
 	if (level == 8)
-	remaining = 800 - (totalKills);
+	remaining = 800 - totalKills;
 	if (level == 9)
-	remaining = 1000 - (totalKills);
+	remaining = 1000 - totalKills;
 	if (level == 10)
-	remaining = 1300 - (totalKills);
+	remaining = 1300 - totalKills;
 	if (level == 11)
-	remaining = 1600 - (totalKills);
+	remaining = 1600 - totalKills;
 	if (level == 12)
-	remaining = 2000 - (totalKills);
+	remaining = 2000 - totalKills;
 	if (level == 13)
-	remaining = 2500 - (totalKills);
+	remaining = 2500 - totalKills;
 	if (level == 14)
-	remaining = 3000 - (totalKills);
+	remaining = 3000 - totalKills;
 	if (level == 15)
-	remaining = 3500 - (totalKills);
+	remaining = 3500 - totalKills;
 
 }
 	
