@@ -8,7 +8,7 @@ public class firstTime_choice : MonoBehaviour {
 	public GUIText text;
 	
 	    public void Start () {
-		text.text = ("By default, zombies are self-illuminated, that means they are independent of a source of light.\nThat may help you see them better, but may also ruin the experience for some.");
+		text.text = "By default, zombies are self-illuminated, that means they are independent of a source of light.\nThat may help you see them better, but may also ruin the experience for some.";
 	}
 	
 	// Update is called once per frame
